@@ -109,6 +109,8 @@ public class JobTests
         Run("tap ok", "wait 1");
         Assert.True(Shown("TWOMAINCAMERA 1") && Shown("controllpanel") && !Shown("level2cameraCutScne"));
         Assert.NotEqual(truck, g.LEVEL2TRUCK.transform.position);
+        Run("wait 20");
+        Assert.Equal(Obj("LEVEL2TRUCK point 2").transform.position, g.LEVEL2TRUCK.transform.position);
         g = Mission(6);
         Run("tap ok", "wait 1");
         Assert.All(g.level6tanks, tank => Assert.True(tank.GetComponent<BezierMover>().enabled));

@@ -28,6 +28,7 @@ public class RuleTests
         Mission(3);
         Run("tap ok", "enter target", "tap fire", "tap fire");
         Assert.Equal(1, GameMAin.level3stonecount);
+        Assert.False(Shown("target 1"));
         Run("enter target", "tap fire", "enter target", "tap fire", "wait 3");
         Assert.Equal(3, GameMAin.level3stonecount);
         Assert.False(Shown("statsPanel"));
