@@ -283,6 +283,7 @@ namespace UnityEngine
                 }
             foreach (MonoBehaviour b in Behaviours(true))
                 if (b.enabled && b.gameObject.activeInHierarchy) Call(b, "Update", null);
+            // Frames of 1/30 s add up with rounding, so a wait ends within a hair of its time.
             foreach (KeyValuePair<IEnumerator, double> r in routines.ToArray())
                 if (clock >= r.Value - 1e-4)
                 {
