@@ -81,7 +81,7 @@ public class heliSelection : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             levelSelection.LevelSelected = 0;
 

@@ -55,8 +55,10 @@ public class inwater : MonoBehaviour
 
     private void OnTriggerExit(Collider other)
     {
-        // Leaving any trigger stops filling, not only the water one.
-        inwatertimer = false;
+        if (other.gameObject.tag == "gola")
+        {
+            inwatertimer = false;
+        }
    
       
     }

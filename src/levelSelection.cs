@@ -38,7 +38,7 @@ public class levelSelection : MonoBehaviour
     void Update()
     {
 
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             SceneManager.LoadScene("hanger");
             Admob.Instance().removeBanner("defaultBanner");

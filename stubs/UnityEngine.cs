@@ -230,7 +230,11 @@ namespace UnityEngine
     {
         /// <summary>The keys the host holds down this frame.</summary>
         public static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
+        /// <summary>The keys held in the frame before, which the engine keeps at each frame's end.</summary>
+        internal static HashSet<KeyCode> heldBefore = new HashSet<KeyCode>();
         public static bool GetKey(KeyCode key) { return held.Contains(key); }
+        /// <summary>True only in the frame the key goes down.</summary>
+        public static bool GetKeyDown(KeyCode key) { return held.Contains(key) && !heldBefore.Contains(key); }
     }
 
     public static class Application
@@ -290,6 +294,7 @@ namespace UnityEngine
                     routines.Remove(r);
                     Resume(r.Key);
                 }
+            Input.heldBefore = new HashSet<KeyCode>(Input.held);
             if (pendingScene == null) return false;
             Load(pendingScene);
             return true;

@@ -68,6 +68,15 @@ public class JobTests
         Assert.Equal("levelselection", Scene());
         Run("tap back");
         Assert.Equal("hanger", Scene());
+        Run("tap select 0");
+        for (int a = 0; a < 2; a++)
+        {
+            // The back key held down over two frames goes back once: the hangar doesn't go on.
+            Input.held.Add(KeyCode.Escape);
+            Engine.Frame(1f / 30);
+        }
+        Input.held.Clear();
+        Assert.Equal("hanger", Scene());
         PlayerPrefs.SetInt("AdsRemove", 1);
         Assert.DoesNotContain("admob: banner", Run("tap select 0"));
     }
