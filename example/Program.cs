@@ -304,7 +304,7 @@ public static class Host
             heli.AddComponent<Animator>().enabled = false;
             heli.AddComponent<inwater>().waterintank = tank;
             heli.AddComponent<LIFTING>();
-            heli.AddComponent<abovveeee>().waterintank = tank;
+            heli.AddComponent<abovefire>().waterintank = tank;
             heli.AddComponent<stonedrop>();
             for (int c = 0; c < parts.Length; c++)
             {

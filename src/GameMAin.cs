@@ -336,9 +336,9 @@ public class GameMAin : MonoBehaviour
                 break;
 
                 case 7:
-                // Child 11 is switched on only while abovveeee.abovecheck holds, on missions 7 and
+                // Child 11 is switched on only while abovefire.abovecheck holds, on missions 7 and
                 // 9.
-                if (abovveeee.abovecheck)
+                if (abovefire.abovecheck)
                 {
                     helis[selectedheli].transform.GetChild(11).gameObject.SetActive(true);
                 }
@@ -347,7 +347,7 @@ public class GameMAin : MonoBehaviour
                     helis[selectedheli].transform.GetChild(11).gameObject.SetActive(false);
                 }
 
-                if (abovveeee.abovefirebool)
+                if (abovefire.fireout)
                     
                 {
 
@@ -377,7 +377,7 @@ public class GameMAin : MonoBehaviour
                 break;
 
             case 9:
-                if (abovveeee.abovecheck)
+                if (abovefire.abovecheck)
                 {
                     helis[selectedheli].transform.GetChild(11).gameObject.SetActive(true);
                 }
@@ -386,7 +386,7 @@ public class GameMAin : MonoBehaviour
                     helis[selectedheli].transform.GetChild(11).gameObject.SetActive(false);
                 }
                 
-                if (abovveeee.abovefirebool)
+                if (abovefire.fireout)
                    {
                  
                     TimerScript.instance.StopBeep();

@@ -195,7 +195,7 @@ public class JobTests
         Run("tap ok", "tap ok", "tap ignition", "enter gola", "wait 5", "exit gola", "enter fire");
         Assert.True(g.helis[0].transform.GetChild(11).gameObject.activeSelf);
         Run("wait 5");
-        Assert.True(abovveeee.abovefirebool);
+        Assert.True(abovefire.fireout);
         Run("wait 3");
         Assert.True(Shown("statsPanel"));
         g = Mission(9);

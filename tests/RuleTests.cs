@@ -49,12 +49,12 @@ public class RuleTests
         Mission(7);
         Image tank = Obj("waterintank").GetComponent<Image>();
         Run("tap ok", "tap ok", "enter fire", "wait 2", "exit fire");
-        Assert.False(abovveeee.abovefirebool);
+        Assert.False(abovefire.fireout);
         Run("enter gola", "wait 5", "exit gola");
         Assert.Equal(1f, tank.fillAmount);
         Run("enter fire", "wait 1", "exit fire", "wait 2");
         Assert.InRange(tank.fillAmount, 0.7f, 0.8f);
-        Assert.False(abovveeee.abovefirebool || Shown("statsPanel"));
+        Assert.False(abovefire.fireout || Shown("statsPanel"));
     }
 
     [Fact]

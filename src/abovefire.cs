@@ -5,10 +5,10 @@ using UnityEngine.UI;
 /// Pours the tank over a "fire" trigger on missions 7 and 9; the fire is out once the tank runs
 /// dry there. GameMAin reads both statics.
 /// </summary>
-public class abovveeee : MonoBehaviour
+public class abovefire : MonoBehaviour
 {
     public static bool abovecheck;
-    public static bool abovefirebool;
+    public static bool fireout;
 
     public Image waterintank;
 
@@ -17,7 +17,7 @@ public class abovveeee : MonoBehaviour
     {
         // Statics keep their value across Restart, so each scene load clears them here.
         abovecheck = false;
-        abovefirebool = false;
+        fireout = false;
     }
 
     // Update is called once per frame
@@ -29,7 +29,7 @@ public class abovveeee : MonoBehaviour
             waterintank.fillAmount -= 0.008f;
             if (waterintank.fillAmount == 0f)
             {
-                abovefirebool = true;
+                fireout = true;
             }
         }
     }
