@@ -418,13 +418,13 @@ public class GameMAin : MonoBehaviour
 
         // Once the player confirms the stats, keep the panel hidden even though CompleteDelay
         // coroutines already queued may open it again.
-        if (cloosestat_permanantelfalse)
+        if (statsclosed)
         {
             statsPanel.SetActive(false);
         }
 
     }
-    private bool cloosestat_permanantelfalse;
+    private bool statsclosed;
 
     /// <summary>
     /// Shows the reward breakdown. The time bonus is 300 when more than 20 remains, else 100; on
@@ -461,7 +461,7 @@ public class GameMAin : MonoBehaviour
     /// </summary>
     public void statsok()
     {
-        cloosestat_permanantelfalse = true;
+        statsclosed = true;
         PlayerPrefs.SetInt("Points", PlayerPrefs.GetInt("Points") + totalcash);
         if (PlayerPrefs.GetInt("openlevel") < levelSelection.LevelSelected)
         {
@@ -825,7 +825,7 @@ public class GameMAin : MonoBehaviour
         }
     }
 
-    private IEnumerator NOT_Availabale()
+    private IEnumerator NOT_Available()
     {
         yield return new WaitForSeconds(1.5f);
         NO_Ads.SetActive(false);
