@@ -131,7 +131,7 @@ public class GameMAin : MonoBehaviour
                 levelcompletecash = 200;
                 // Missions 4, 7 and 9 start with EngineForce 10; ignationasad later lowers it to
                 // 5.
-                helis[selectedheli].gameObject.GetComponent<HelicopterController>().EngineForce = 10f;
+                helis[selectedheli].GetComponent<HelicopterController>().EngineForce = 10f;
                 level[4].SetActive(true);
                 helis[selectedheli].transform.position = heliposition[5].transform.position;
                 helis[selectedheli].transform.rotation = heliposition[5].transform.rotation;
@@ -157,7 +157,7 @@ public class GameMAin : MonoBehaviour
                 break;
             case 7:
                 levelcompletecash = 400;
-                helis[selectedheli].gameObject.GetComponent<HelicopterController>().EngineForce = 10f;
+                helis[selectedheli].GetComponent<HelicopterController>().EngineForce = 10f;
                 level[7].SetActive(true);
                 helis[selectedheli].transform.position = heliposition[4].transform.position;
                 helis[selectedheli].transform.rotation = heliposition[4].transform.rotation;
@@ -176,7 +176,7 @@ public class GameMAin : MonoBehaviour
 
             case 9:
                 levelcompletecash = 400;
-                helis[selectedheli].gameObject.GetComponent<HelicopterController>().EngineForce = 10f;
+                helis[selectedheli].GetComponent<HelicopterController>().EngineForce = 10f;
                 level[9].SetActive(true);
                 helis[selectedheli].transform.position = heliposition[4].transform.position;
                 helis[selectedheli].transform.rotation = heliposition[4].transform.rotation;
@@ -642,7 +642,7 @@ public class GameMAin : MonoBehaviour
                 // Exactly three tanks in mission 6; level6tanks needs at least 3 entries.
                 for (int a= 0; a <= 2; a++)
                 {
-                    level6tanks[a].gameObject.GetComponent<BezierMover>().enabled = true;
+                    level6tanks[a].GetComponent<BezierMover>().enabled = true;
                 }
                 break;
 
@@ -725,7 +725,7 @@ public class GameMAin : MonoBehaviour
 
         ignitionbutton.SetActive(false);
         helifirstswing = true;
-        helis[selectedheli].gameObject.GetComponent<HelicopterController>().EngineForce = 5f;
+        helis[selectedheli].GetComponent<HelicopterController>().EngineForce = 5f;
 
     }
 

@@ -27,7 +27,7 @@ public class LIFTING : MonoBehaviour
         if(other.gameObject.tag == "CONTAINER" && other.gameObject.GetComponent<BezierMover>() != null)
         {
             other.gameObject.GetComponent<BezierMover>().enabled = false;
-            other.transform.parent = gameObject.transform;
+            other.transform.parent = transform;
         }
 
     }
