@@ -10,7 +10,7 @@ using UnityEngine.UI;
 
 public static class Host
 {
-    const float FrameSeconds = 1f / 30;
+    public const float FrameSeconds = 1f / 30;
     static readonly string[] prefNames = { "Points", "boughtheli", "heli_to_play", "openlevel" };
 
     /// <summary>A button: what a tap calls, and the lock that stops it while shown.</summary>

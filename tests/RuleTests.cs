@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-/// <summary>The rules that the jobs rest on.</summary>
+/// <summary>The rules that the game rests on.</summary>
 public class RuleTests
 {
     [Fact]

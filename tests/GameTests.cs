@@ -2,11 +2,11 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>One test a job of DESIGN.md, each from the host's start.</summary>
-public class JobTests
+/// <summary>One test for each thing the game does, each from the host's start.</summary>
+public class GameTests
 {
     [Fact]
-    public void Job01_HangarBrowsesWrappingWithSelectOrBuyByOwnership()
+    public void HangarBrowsesWrappingWithSelectOrBuyByOwnership()
     {
         Begin();
         Assert.True(Shown("helicopter 0") && Shown("select 0") && !Shown("buy 0"));
@@ -19,7 +19,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job02_BuysWithCoinsOrSaysNotEnoughCashForTwoSeconds()
+    public void BuysWithCoinsOrSaysNotEnoughCashForTwoSeconds()
     {
         Begin();
         PlayerPrefs.SetInt("Points", 1200);
@@ -35,7 +35,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job03_ChoosingAnOwnedHelicopterStoresItAndOpensThePicker()
+    public void ChoosingAnOwnedHelicopterStoresItAndOpensThePicker()
     {
         Begin();
         PlayerPrefs.SetInt("boughtheli", 2);
@@ -45,7 +45,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job04_CoinsShowAndBackGoesThroughLoadingToTheHangar()
+    public void CoinsShowAndBackGoesThroughLoadingToTheHangar()
     {
         Begin();
         PlayerPrefs.SetInt("Points", 250);
@@ -57,7 +57,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job05_PickerUnlocksByProgressShowsTheBannerAndGoesBack()
+    public void PickerUnlocksByProgressShowsTheBannerAndGoesBack()
     {
         Begin();
         PlayerPrefs.SetInt("openlevel", 2);
@@ -73,7 +73,7 @@ public class JobTests
         {
             // The back key held down over two frames goes back once: the hangar doesn't go on.
             Input.held.Add(KeyCode.Escape);
-            Engine.Frame(1f / 30);
+            Engine.Frame(Host.FrameSeconds);
         }
         Input.held.Clear();
         Assert.Equal("hanger", Scene());
@@ -82,7 +82,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job06_AMissionGoesThroughLoadingToGameplay()
+    public void AMissionGoesThroughLoadingToGameplay()
     {
         Begin();
         Assert.Contains("scene Loading", Run("tap select 0", "tap level 1"));
@@ -92,7 +92,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07_EachMissionIsSetUp()
+    public void EachMissionIsSetUp()
     {
         int[] reward = { 0, 100, 100, 200, 200, 300, 300, 400, 400, 400, 400 };
         int[] spawn = { 0, 0, 1, 1, 5, 2, 3, 4, 0, 4, 0 };
@@ -111,7 +111,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job08_IntroMessagesSwitchToThePlayCameraAndStartTheTruckOrTanks()
+    public void IntroMessagesSwitchToThePlayCameraAndStartTheTruckOrTanks()
     {
         GameMAin g = Mission(2);
         Vector3 truck = g.LEVEL2TRUCK.transform.position;
@@ -131,7 +131,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09_TheEngineStartsAndTheHelicopterFliesByTheSticks()
+    public void TheEngineStartsAndTheHelicopterFliesByTheSticks()
     {
         GameMAin g = Mission(1);
         Transform heli = g.helis[0].transform;
@@ -144,7 +144,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_RingAndLandingMissionsAreWon()
+    public void RingAndLandingMissionsAreWon()
     {
         string[][] plays =
         {
@@ -175,7 +175,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job11_DropMissionsAreWonWithTheFireButton()
+    public void DropMissionsAreWonWithTheFireButton()
     {
         foreach (int n in new[] { 3, 6, 10 })
         {
@@ -189,7 +189,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job12_WaterMissionsFillAtTheLakePourOnTheFireAndTheMagnetCrashes()
+    public void WaterMissionsFillAtTheLakePourOnTheFireAndTheMagnetCrashes()
     {
         GameMAin g = Mission(7);
         Run("tap ok", "tap ok", "tap ignition", "enter gola", "wait 5", "exit gola", "enter fire");
@@ -206,7 +206,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job13_TheRewardIsBankedAndTheNextMissionOpensAfterTheRatePanelOnMission3()
+    public void TheRewardIsBankedAndTheNextMissionOpensAfterTheRatePanelOnMission3()
     {
         Mission(5);
         PlayerPrefs.SetInt("Points", 50);
@@ -229,7 +229,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job14_FailingShowsTheFailPanelAfterFiveSecondsWithOneAd()
+    public void FailingShowsTheFailPanelAfterFiveSecondsWithOneAd()
     {
         Mission(1);
         string output = Run("tap ok", "wait 120", "wait 4.8");
@@ -240,7 +240,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job15_PauseResumeRestartNextAndHome()
+    public void PauseResumeRestartNextAndHome()
     {
         Mission(5);
         Run("tap ok", "tap pause");
@@ -260,7 +260,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job16_TheCameraButtonCyclesThreeViewsAndThePlayCameraOrbits()
+    public void TheCameraButtonCyclesThreeViewsAndThePlayCameraOrbits()
     {
         GameMAin g = Mission(1);
         Transform heli = g.helis[0].transform;
@@ -278,7 +278,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job17_TheTimerCountsDownBeepsInItsLastTenSecondsAndEndsTheMissionAtZero()
+    public void TheTimerCountsDownBeepsInItsLastTenSecondsAndEndsTheMissionAtZero()
     {
         Mission(1);
         Run("tap ok", "wait 100");
